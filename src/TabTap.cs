@@ -261,11 +261,11 @@ public class TabTap : MonoBehaviour {
 		Vector3 vsel2 = this.transform.parent.localPosition; 
 		
 		
-		// Clamps both drag and iTween motion. iTween.Stop() with no arguments stops every tween in
-		// the scene, not just this list's.
+		// Clamps both drag and iTween motion, and stops only this list's tweens, not the whole
+		// scene's.
 		if(vsel2.y >= boundsYmax)
 		{
-			iTween.Stop();
+			iTween.Stop(this.transform.parent.gameObject);
 			
 			// x and z come from DrugContainerStartPosition, which is only set when a drag begins;
 			// before the first drag it is still zero.
@@ -275,7 +275,7 @@ public class TabTap : MonoBehaviour {
 		
 		if(this.transform.parent.localPosition.y <= boundsYmin)
 		{
-			iTween.Stop();
+			iTween.Stop(this.transform.parent.gameObject);
 			
 			this.transform.parent.localPosition = new Vector3(DrugContainerStartPosition.x, boundsYmin, DrugContainerStartPosition.z);
 		} 
@@ -625,7 +625,7 @@ public class TabTap : MonoBehaviour {
 		GameObject.Find("UpgradeButton").gameObject.GetComponent<AudioSource>().Play();
 		
 		// Grabbing the list halts any inertia glide still running.
-		iTween.Stop();
+		iTween.Stop(this.transform.parent.gameObject);
 	}
 	
 	void OnMouseUp() {

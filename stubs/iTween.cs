@@ -44,10 +44,10 @@ public class iTween {
 		}
 	}
 
-	/// <summary>Ends every iTween tween in the scene.</summary>
-	public static void Stop () {
+	/// <summary>Ends the iTween tweens that run on the target.</summary>
+	public static void Stop (GameObject target) {
 		foreach (Tweener tween in Tweener.all)
-			if (tween.owner != null)
+			if (tween.owner == target)
 				tween.killed = true;
 	}
 }
