@@ -510,10 +510,10 @@ public class DetailedUpgradeScript : MonoBehaviour
 			showThatYouAreBOMJ ();
 			gameObject.GetComponent<AudioSource> ().Play ();
 		}
-		// The stored value is checked against 99, which is level 98 shown, so the shown level
-		// never goes past 99. isUpgrading blocks a second purchase while the animation is still
-		// running.
-		if (totalGold >= countCost () && GameObject.Find ("CurrentStats").GetComponent<GoldenNumbers> ().ArrayOfUpgrades [UpgradeIndex] < 99 && !isUpgrading) {
+		// The stored value is checked against 100, which is level 99 shown, so the last purchase
+		// reaches level 99 and none goes past it. isUpgrading blocks a second purchase while the
+		// animation is still running.
+		if (totalGold >= countCost () && GameObject.Find ("CurrentStats").GetComponent<GoldenNumbers> ().ArrayOfUpgrades [UpgradeIndex] < 100 && !isUpgrading) {
 			GameObject.Find ("Detail").gameObject.GetComponent<AudioSource>().Play();
 			// Child 2 grows to full scale over 0.5 s, and only then does makeUpgrade raise the
 			// level.
