@@ -34,7 +34,7 @@ static class Game {
 	}
 
 	/// <summary>The whole start, with the prefs file and the typed input.</summary>
-	public static void Main (string prefs, string input, params string[] mode) {
+	public static void Start (string prefs, string input, params string[] mode) {
 		Console.SetIn (new StringReader (input));
 		string[] args = new string[mode.Length + 1];
 		args [0] = prefs;

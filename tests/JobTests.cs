@@ -53,18 +53,18 @@ public class JobTests {
 	public void ProgressIsSavedAndALaterRunResumesIt () {
 		string prefs = Game.NewPrefs ();
 		string tutorial = string.Concat (Enumerable.Repeat ("tap Station\n", 20)) + "tap UpgradeButton\ntap Tab0\ntap UnlockButton\nwait 40\n";
-		Game.Main (prefs, tutorial);
+		Game.Start (prefs, tutorial);
 		float gold = PlayerPrefs.GetFloat ("tempGoldFloat");
 		Assert.Equal (0, Game.Stats.StagePrograess);
-		Game.Main (prefs, "");
+		Game.Start (prefs, "");
 		Assert.Equal (gold, Game.Stats.tempGoldFloat);
 		Assert.Equal (0, Game.Stats.StagePrograess);
 		Assert.Equal (new[] { 2, 1, 0 }, Game.Stats.ArrayOfUpgrades.Take (3));
-		Game.Main (prefs, "", "test");
+		Game.Start (prefs, "", "test");
 		Assert.Equal (0, Game.Stats.TotalGold);
 		Assert.Equal (667, Game.Stats.StagePrograess);
 		Assert.Contains ("int FirstRun 0", File.ReadAllLines (prefs));
-		Game.Main (prefs, "");
+		Game.Start (prefs, "");
 		Assert.Equal (new[] { 1, 0, 0 }, Game.Stats.ArrayOfUpgrades.Take (3));
 	}
 
