@@ -107,7 +107,7 @@ public static class Play {
 	/// </summary>
 	public static void Build (bool test) {
 		Engine.Reset ();
-		Make ("Main Camera", null, 0, 0, -10).AddComponent<Camera> ();
+		Make ("MainCamera", null, 0, 0, -10).AddComponent<Camera> ();
 
 		GameObject menu = Sprited ("Menu", null, -1.3f, 0.8f);
 		menu.AddComponent<menuHandler> ();
