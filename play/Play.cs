@@ -73,12 +73,19 @@ public static class Play {
 	/// colour, and what its Animator, ParticleSystem or AudioSource plays.
 	/// </summary>
 	static void Show (string name, TextWriter output) {
+		GameObject go = FindAny (name);
+		if (go == null)
+			output.WriteLine (name + ": no such object");
+		else
+			Describe (go.transform, "", output);
+	}
+
+	/// <summary>The first object of the scene with this name, active or not.</summary>
+	public static GameObject FindAny (string name) {
 		foreach (GameObject go in Engine.All (false))
-			if (go.name == name) {
-				Describe (go.transform, "", output);
-				return;
-			}
-		output.WriteLine (name + ": no such object");
+			if (go.name == name)
+				return go;
+		return null;
 	}
 
 	static void Describe (Transform t, string indent, TextWriter output) {

@@ -49,12 +49,7 @@ static class Game {
 		return output.ToString ();
 	}
 
-	public static GameObject Find (string name) {
-		foreach (GameObject go in Engine.All (false))
-			if (go.name == name)
-				return go;
-		return null;
-	}
+	public static GameObject Find (string name) { return Play.FindAny (name); }
 	public static T Get<T> (string name) where T : class { return Find (name).GetComponent<T> (); }
 	public static Color Colour (string name) { return Get<SpriteRenderer> (name).material.color; }
 	public static string SpriteOf (string name) { return Get<SpriteRenderer> (name).sprite.name; }
