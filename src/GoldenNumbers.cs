@@ -249,8 +249,8 @@ public class GoldenNumbers : MonoBehaviour
 
 
 
-        // Each frame adds one sixtieth of the per-second rate.
-        tempGoldFloat = tempGoldFloat + GoldPerSecond / 60.0F;
+        // Each frame adds the per-second rate times the frame's length, whatever the frame rate.
+        tempGoldFloat = tempGoldFloat + GoldPerSecond * Time.deltaTime;
         // The cap 9999999 is the largest value that fits the seven digit sprites.
         if (tempGoldFloat >= 9999999f)
         {

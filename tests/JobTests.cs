@@ -44,6 +44,11 @@ public class JobTests {
 		Assert.Equal (gold.ToString ().PadLeft (7), Game.Number ("Digit"));
 		Game.Run ("wait 60");
 		Assert.InRange (Game.Stats.TotalGold - gold, 109, 111);
+		// A second at 30 frames a second earns as much.
+		gold = Game.Stats.TotalGold;
+		Engine.frameTime = 1 / 30f;
+		Game.Run ("wait 30");
+		Assert.InRange (Game.Stats.TotalGold - gold, 109, 111);
 		Game.Stats.tempGoldFloat = 9999990;
 		Game.Run ("wait 10");
 		Assert.Equal ("9999999", Game.Number ("Digit"));
