@@ -197,7 +197,7 @@ public class GoldenNumbers : MonoBehaviour
 
 
         PlayerPrefs.SetFloat("tempGoldFloat", tempGoldFloat);
-        PlayerPrefs.SetInt("stagePrograess", StagePrograess);
+        PlayerPrefs.SetInt("StagePrograess", StagePrograess);
         for (int i = 0; i <= 17; i++)
         {
             PlayerPrefs.SetInt("Upgrade" + i, ArrayOfUpgrades[i]);
