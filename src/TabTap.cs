@@ -92,10 +92,10 @@ public class TabTap : MonoBehaviour {
 		////////////////////////
 	
 		private Vector3 mouseTouchPosition = new Vector3(0, 0, 0);			// точка где произошло нажатие мышки
-		private Vector3 mouseBeginDrugPosition = new Vector3(0, 0, 0);
-		private Vector3 DrugContainerStartPosition = new Vector3(0, 0, 0);
+		private Vector3 mouseBeginDragPosition = new Vector3(0, 0, 0);
+		private Vector3 DragContainerStartPosition = new Vector3(0, 0, 0);
 		
-		private Vector3 PreviousMousePosition = new Vector3(0, 0, 0);
+		private Vector3 PreviousContainerPosition = new Vector3(0, 0, 0);
 		private float rangeOfDragStart = 0.03f;		// Территория дрёга
 	
 		private float boundsYmax = 6.3f;
@@ -205,15 +205,15 @@ public class TabTap : MonoBehaviour {
 			if(isReallyDragging)		// если нажатие означает перемещение
 			{
 	
-				// PreviousMousePosition holds the parent's position from the last drag frame, not
-				// a mouse position, so this difference is the per-frame scroll speed.
+				// PreviousContainerPosition holds the parent's position from the last drag frame, so
+				// this difference is the per-frame scroll speed.
 				Vector3 vsel = this.transform.parent.localPosition;
 								// если отодвинулся от позиции предыдущего кадра
-				if(Mathf.Abs(vsel.y - PreviousMousePosition.y) >= 0.01f )
+				if(Mathf.Abs(vsel.y - PreviousContainerPosition.y) >= 0.01f )
 				{
 					// Inertia on release: the parent moves on by 15 times its last frame step,
 					// easing out over 0.5 s. Under 0.01 of movement the list just stops.
-					iTween.MoveTo(this.transform.parent.gameObject, iTween.Hash( "y", this.transform.parent.localPosition.y + (this.transform.parent.localPosition.y - PreviousMousePosition.y) * 15 , 
+					iTween.MoveTo(this.transform.parent.gameObject, iTween.Hash( "y", this.transform.parent.localPosition.y + (this.transform.parent.localPosition.y - PreviousContainerPosition.y) * 15 , 
 																		"easetype", iTween.EaseType.easeOutSine,
 																		"time", 0.5f)); 
 				}
@@ -232,10 +232,10 @@ public class TabTap : MonoBehaviour {
 			if(Mathf.Abs(mouseTouchPosition.y - Camera.main.ScreenToWorldPoint(Input.mousePosition).y ) >= rangeOfDragStart)	// пересёк порог
 			{	
 				isReallyDragging = true;
-				mouseBeginDrugPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);		// Обновление позиции мыши
+				mouseBeginDragPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);		// Обновление позиции мыши
 				// Drag offsets are measured from here, so the list follows the pointer with no
 				// jump when the threshold is crossed.
-				DrugContainerStartPosition = this.transform.parent.localPosition;					// Начало позиции перемещения 
+				DragContainerStartPosition = this.transform.parent.localPosition;					// Начало позиции перемещения 
 				
 				isDraggingTest = false;
 				
@@ -250,11 +250,11 @@ public class TabTap : MonoBehaviour {
 		if(isReallyDragging)
 		{
 			// Stored before the move so that on release it holds the step of the last drag frame.
-			PreviousMousePosition = this.transform.parent.localPosition;
+			PreviousContainerPosition = this.transform.parent.localPosition;
 			
-			this.transform.parent.localPosition = new Vector3(DrugContainerStartPosition.x, 
-																DrugContainerStartPosition.y - ( mouseBeginDrugPosition.y - Camera.main.ScreenToWorldPoint(Input.mousePosition).y ), 
-																DrugContainerStartPosition.z);
+			this.transform.parent.localPosition = new Vector3(DragContainerStartPosition.x, 
+																DragContainerStartPosition.y - ( mouseBeginDragPosition.y - Camera.main.ScreenToWorldPoint(Input.mousePosition).y ), 
+																DragContainerStartPosition.z);
 		}
 
 		
@@ -267,9 +267,9 @@ public class TabTap : MonoBehaviour {
 		{
 			iTween.Stop(this.transform.parent.gameObject);
 			
-			// x and z come from DrugContainerStartPosition, which is only set when a drag begins;
+			// x and z come from DragContainerStartPosition, which is only set when a drag begins;
 			// before the first drag it is still zero.
-			this.transform.parent.localPosition = new Vector3(DrugContainerStartPosition.x, boundsYmax, DrugContainerStartPosition.z);
+			this.transform.parent.localPosition = new Vector3(DragContainerStartPosition.x, boundsYmax, DragContainerStartPosition.z);
 		}
 		 
 		
@@ -277,7 +277,7 @@ public class TabTap : MonoBehaviour {
 		{
 			iTween.Stop(this.transform.parent.gameObject);
 			
-			this.transform.parent.localPosition = new Vector3(DrugContainerStartPosition.x, boundsYmin, DrugContainerStartPosition.z);
+			this.transform.parent.localPosition = new Vector3(DragContainerStartPosition.x, boundsYmin, DragContainerStartPosition.z);
 		} 
 		
 	}
