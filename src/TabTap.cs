@@ -207,9 +207,8 @@ public class TabTap : MonoBehaviour {
 	
 				// PreviousContainerPosition holds the parent's position from the last drag frame, so
 				// this difference is the per-frame scroll speed.
-				Vector3 vsel = this.transform.parent.localPosition;
 								// если отодвинулся от позиции предыдущего кадра
-				if(Mathf.Abs(vsel.y - PreviousContainerPosition.y) >= 0.01f )
+				if(Mathf.Abs(this.transform.parent.localPosition.y - PreviousContainerPosition.y) >= 0.01f )
 				{
 					// Inertia on release: the parent moves on by 15 times its last frame step,
 					// easing out over 0.5 s. Under 0.01 of movement the list just stops.
@@ -258,12 +257,11 @@ public class TabTap : MonoBehaviour {
 		}
 
 		
-		Vector3 vsel2 = this.transform.parent.localPosition; 
 		
 		
 		// Clamps both drag and iTween motion, and stops only this list's tweens, not the whole
 		// scene's.
-		if(vsel2.y >= boundsYmax)
+		if(this.transform.parent.localPosition.y >= boundsYmax)
 		{
 			iTween.Stop(this.transform.parent.gameObject);
 			
