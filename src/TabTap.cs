@@ -288,9 +288,9 @@ public class TabTap : MonoBehaviour {
 		switch(GameObject.Find("CurrentStats").GetComponent<GoldenNumbers>().StagePrograess)
 		{
 		case 0:			// Заблокированный до даунлоада
-		{ boundsYmax = 0.78f; } break;
+		{ boundsYmax = boundsYmin; } break;
 		case 668:		// Заблокированный
-		{ boundsYmax = 0.78f; } break;
+		{ boundsYmax = boundsYmin; } break;
 		case 1:			
 		{ boundsYmax = 1.75f; } break;
 		case 2:
