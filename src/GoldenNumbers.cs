@@ -351,7 +351,7 @@ public class GoldenNumbers : MonoBehaviour
             tempGoldFloat = 9999999f;
         }
 
-        GameObject tempNum = (GameObject)Instantiate(NumFieldTapped, position, transform.rotation);
+        GameObject tempNum = Instantiate(NumFieldTapped, position, transform.rotation);
         tempNum.gameObject.GetComponent<NumField>().ShowNumber(DigGold);
         // The upward speed is picked between 0.3 and 0.6, with a small random sideways drift. The
         // popup is removed after 1.5 s.
