@@ -338,8 +338,7 @@ public class GoldenNumbers : MonoBehaviour
     {
         // The popup spawns at the tap point, jittered by up to 0.1 units, and placed 2 units in
         // front of this object.
-        Vector3 position;
-        position = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x + UnityEngine.Random.Range(-0.1F, 0.1F), Camera.main.ScreenToWorldPoint(Input.mousePosition).y + UnityEngine.Random.Range(-0.1F, 0.1F), transform.position.z - 2);
+        Vector3 position = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x + UnityEngine.Random.Range(-0.1F, 0.1F), Camera.main.ScreenToWorldPoint(Input.mousePosition).y + UnityEngine.Random.Range(-0.1F, 0.1F), transform.position.z - 2);
 
         // A tap yields a random amount between a sixth and a third of the per-second rate. The
         // integer Range excludes its upper bound, so 1 or 2 is added, and a tap is worth at least
